@@ -1,0 +1,9 @@
+namespace Paie.Outils.dao
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class OutilsDao
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Paie.importExport.modele
+{
+    internal partial class DynamicCallSites
+    {
+    }
+}

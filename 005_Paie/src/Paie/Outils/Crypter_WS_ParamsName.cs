@@ -1,0 +1,12 @@
+using System.Tools.Outils;
+
+namespace Paie.Outils
+{
+    /// <summary>
+    /// Exposes CrypterAP under this namespace and adds no members.
+    /// </summary>
+    public class Crypter_WS_ParamsName: PSystem.Tools.Outils.CrypterAP
+    {
+        public Crypter_WS_ParamsName() { }
+    }
+}

@@ -1,0 +1,6 @@
+using System.IO;
+
+internal class PayloadReader
+{
+    readonly BinaryReader reader;
+}
