@@ -8,3 +8,4 @@ if ! xdpyinfo -display :99 >/dev/null 2>&1 && ! pgrep -f "Xvfb :99" >/dev/null; 
   (Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &)
 fi
 sleep 1
+bash scripts/start-smtp-sink.sh
