@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Paie.CoreOnlyOne.lccl;
+using Paie.CoreOnlyOne.Screening;
 using Paie.Outils.dao;
 using Paie.paie;
 
@@ -33,7 +33,7 @@ namespace Paie
             }
             // Runs outside any try block, so an exception here ends start-up before a main window
             // opens.
-            GestPersonnel.cntrl01v6345(UiConstants.gp2, 0, 0, UiConstants.hp2);
+            GestPersonnel.ReservedPlaceholder(UiConstants.gp2, 0, 0, UiConstants.hp2);
 
             try
             {

@@ -56,7 +56,7 @@ namespace Paie
             lastSyncText = UiConstants.j04;
             lastStatus = 0;
             // The device id is copied before anything reads it from the global.
-            PaieCoreGlobal.device_id = SInfos.Device_ID;
+            PaieCoreGlobal.device_id = SInfos.get_Device_ID();
             LoadAuthenticationType();
         }
 

@@ -37,7 +37,7 @@ namespace Paie.statistics
             base.Icon = PaieCoreGlobal.iconnn;
             // Runs before the device id is read, matching the order used at startup.
             PaieCoreGlobal.getNumberAleatoire();
-            this.deviceIdTextBox.Text = SInfos.Device_ID ?? UiConstants.kU3;
+            this.deviceIdTextBox.Text = SInfos.get_Device_ID() ?? UiConstants.kU3;
             if (PaieCoreGlobal.device_key_activation != null)
             {
                 this.activationKeyTextBox.Text = PaieCoreGlobal.device_key_activation ?? UiConstants.lU3;
@@ -47,7 +47,7 @@ namespace Paie.statistics
                 this.activationKeyTextBox.Text = UiConstants.mU3;
             }
             base.StartPosition = FormStartPosition.CenterScreen;
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserButtons.personnaliserButtonFermer(this.closeButton);
             PersonnaliserButtons.personnaliserButtonEnregistrer(this.saveButton);
             // Fills the status label and licence details as soon as the form is built.
@@ -203,7 +203,7 @@ namespace Paie.statistics
             try
             {
                 string statusText;
-                if ((LicenceChecker.x() == false))
+                if ((LicenceChecker.IsLicenceValid() == false))
                 {
                     statusText = UiConstants.pU3;
                     this.statusLabel.ForeColor = Color.Red;
@@ -235,33 +235,33 @@ namespace Paie.statistics
             {
             }
             // Counts come from the global key, not the key just read from the device table.
-            StatisticsCounts.init(PaieCoreGlobal.device_key_activation);
-            if ((StatisticsCounts.isVersionEvaluation == false))
+            LicenseState.init(PaieCoreGlobal.device_key_activation);
+            if ((LicenseState.isVersionEvaluation == false))
             {
                 string header = UiConstants.rU3;
                 string sou = header + Environment.NewLine;
                 // A count equal to the sentinel constant shows the fixed text; any other count is
                 // shown as a number.
-                if ((StatisticsCounts.nbrSocietes == UiConstants.sU3))
+                if ((LicenseState.nbrSocietes == UiConstants.sU3))
                 {
                     sou = sou + UiConstants.tU3;
                 }
                 else
                 {
-                    sou = sou + UiConstants.uU3 + StatisticsCounts.nbrSocietes;
+                    sou = sou + UiConstants.uU3 + LicenseState.nbrSocietes;
                 }
                 sou = sou + Environment.NewLine + UiConstants.vU3 + Environment.NewLine;
-                if ((StatisticsCounts.nbrSalaries == UiConstants.wU3))
+                if ((LicenseState.nbrSalaries == UiConstants.wU3))
                 {
                     sou = sou + UiConstants.xU3;
                 }
                 else 
                 {
-                    sou = sou + UiConstants.yU3 + StatisticsCounts.nbrSalaries;
+                    sou = sou + UiConstants.yU3 + LicenseState.nbrSalaries;
                 }
                 // The licence start and end dates are formatted with the current culture's short
                 // date pattern.
-                string[] parts = new string[] { sou, Environment.NewLine, UiConstants.zU3, Environment.NewLine, UiConstants.AU3, StatisticsCounts.date_debut_licence.ToShortDateString(), UiConstants.BU3, StatisticsCounts.date_fin_licence.ToShortDateString() };
+                string[] parts = new string[] { sou, Environment.NewLine, UiConstants.zU3, Environment.NewLine, UiConstants.AU3, LicenseState.date_debut_licence.ToShortDateString(), UiConstants.BU3, LicenseState.date_fin_licence.ToShortDateString() };
                 sou = string.Concat(parts);
                 sou = sou + Environment.NewLine + UiConstants.CU3 + Environment.NewLine;
                 this.licenceInfoTextBox.Text = sou ?? UiConstants.DU3;
@@ -289,7 +289,7 @@ namespace Paie.statistics
             {
                 this.deviceDao.update_device_key_activation(this.activationKey);
                 // Validity is checked only after the save, so a rejected key still stays stored.
-                if ((LicenceChecker.x() == true))
+                if ((LicenceChecker.IsLicenceValid() == true))
                 {
                     Paie.Outils.Fonctions_Dialogues.display_msg_succes(UiConstants.HU3);
                 }

@@ -72,7 +72,7 @@ namespace Paie.sytatix
 	/// Per-person, per-period gain accumulator. Initialize must run before any Compute or Update
 	/// method, because those read the period rows it stores and the totals LoadAmounts seeds.
 	/// </summary>
-	internal class PayrollCalculator : System.Tools.clc.PDT
+	public class PayrollCalcTable : System.Tools.clc.PDT
 	{
 		/// <summary>
 		/// Stores the inputs, then loads totals at once. A null or empty periodEntries leaves every
@@ -94,7 +94,7 @@ namespace Paie.sytatix
 		/// resets prmImp on each call, but gainTaxableA, gainTaxableB and totalOtherGains are only
 		/// added to, so a second call counts the same rows twice.
 		/// </summary>
-		internal double ComputeGainsWithBase(ReportGenerator report, ContractInfo contract)
+		internal double ComputeGainsWithBase(PayrollCalculator report, PCss00 contract)
 		{
             this.prmImp = UiConstants.kY7;
             // A null report or contract skips the whole loop, since both are used for every
@@ -145,24 +145,24 @@ namespace Paie.sytatix
                         {
                             // The full amount is reported before it is scaled, so the report keeps
                             // both the nominal and the pro-rated figure.
-                            report.fzu(contract.idet, report.fzt(rubricCode), amount);
+                            report.SetRubriqueValue(contract.idet, report.get_codeRubBase(rubricCode), amount);
                             // The factor is H over nbJMen. For example, with H = 15 and nbJMen =
                             // 30, an amount of 1000 becomes 500.
-                            amount *= contract.H / contract.nbJMen;
+                            amount *= contract.nJIndemMEn_Virg / contract.nbJMen;
                             // For the PCLSS.tBClc_H mode the worked quantity is turned into hours:
                             // H/nbJMen*nbHMen. With H = 15, nbJMen = 30 and nbHMen = 191, that
                             // gives 95.5. In any other mode H is reported as it is.
-                            if (contract.V == System.Tools.clc.PCLSS.tBClc_H)
+                            if (contract.type_B_Ccsal == System.Tools.clc.PCLSS.tBClc_H)
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H / contract.nbJMen * contract.nbHMen);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg / contract.nbJMen * contract.nbHMen);
                             }
                             else
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg);
                             }
                         }
                         // The pro-rated amount is what gets reported and added to the totals.
-                        report.fzu(this.id_PaieET, rubricCode, amount);
+                        report.SetRubriqueValue(this.id_PaieET, rubricCode, amount);
                         this.prmImp += amount;
                         if (addToTaxableA)
                         {
@@ -186,7 +186,7 @@ namespace Paie.sytatix
 		/// Sums only the taxable gain rows flagged as advances, with the same pro-rating, into
 		/// mtAvnArgN. The total is reset on each call.
 		/// </summary>
-		internal double ComputeGainsWithRate(ReportGenerator report, ContractInfo contract)
+		internal double ComputeGainsWithRate(PayrollCalculator report, PCss00 contract)
 		{
             this.mtAvnArgN = UiConstants.BY7;
             bool skip = this.dPDTPerEn == null || this.dPDTPerEn.Rows.Count <= 0 || report == null || contract == null;
@@ -218,18 +218,18 @@ namespace Paie.sytatix
 
                         if (calcMode == 0 && isProrated && contract.nbJMen > UiConstants.NY7)
                         {
-                            report.fzu(contract.idet, report.fzt(rubricCode), amount);
-                            amount *= contract.H / contract.nbJMen;
-                            if (contract.V == System.Tools.clc.PCLSS.tBClc_H)
+                            report.SetRubriqueValue(contract.idet, report.get_codeRubBase(rubricCode), amount);
+                            amount *= contract.nJIndemMEn_Virg / contract.nbJMen;
+                            if (contract.type_B_Ccsal == System.Tools.clc.PCLSS.tBClc_H)
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H / contract.nbJMen * contract.nbHMen);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg / contract.nbJMen * contract.nbHMen);
                             }
                             else
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg);
                             }
                         }
-                        report.fzu(this.id_PaieET, rubricCode, amount);
+                        report.SetRubriqueValue(this.id_PaieET, rubricCode, amount);
                         this.mtAvnArgN += amount;
                     }
                 }
@@ -241,7 +241,7 @@ namespace Paie.sytatix
 		/// Sums non-taxable gain rows with the prefix into prmNImp, pro-rating as the other methods
 		/// do. The total is reset on each call.
 		/// </summary>
-		internal double ComputeGainsNonImposable(ReportGenerator report, ContractInfo contract)
+		internal double ComputeGainsNonImposable(PayrollCalculator report, PCss00 contract)
 		{
             this.prmNImp = UiConstants.OY7;
             bool skip = this.dPDTPerEn == null || this.dPDTPerEn.Rows.Count <= 0 || report == null || contract == null;
@@ -268,18 +268,18 @@ namespace Paie.sytatix
 
                         if (calcMode == 0 && isProrated && contract.nbJMen > UiConstants.ZY7)
                         {
-                            report.fzu(contract.idet, report.fzt(rubricCode), amount);
-                            amount *= contract.H / contract.nbJMen;
-                            if (contract.V == System.Tools.clc.PCLSS.tBClc_H)
+                            report.SetRubriqueValue(contract.idet, report.get_codeRubBase(rubricCode), amount);
+                            amount *= contract.nJIndemMEn_Virg / contract.nbJMen;
+                            if (contract.type_B_Ccsal == System.Tools.clc.PCLSS.tBClc_H)
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H / contract.nbJMen * contract.nbHMen);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg / contract.nbJMen * contract.nbHMen);
                             }
                             else
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg);
                             }
                         }
-                        report.fzu(this.id_PaieET, rubricCode, amount);
+                        report.SetRubriqueValue(this.id_PaieET, rubricCode, amount);
                         this.prmNImp += amount;
                     }
                 }
@@ -293,10 +293,10 @@ namespace Paie.sytatix
 		/// taxable and exempt amounts under three rubric codes. The contract is changed in place,
 		/// so calling this twice doubles its totals.
 		/// </summary>
-		internal void UpdateSalaryRecords(ReportGenerator report, ContractInfo contract)
+		internal void UpdateSalaryRecords(PayrollCalculator report, PCss00 contract)
 		{
-			// The method also does nothing when contract.I is at or below the pne limit.
-			bool skip = this.dPDTPerEn == null || this.dPDTPerEn.Rows.Count <= 0 || report == null || contract == null || contract.I <= UiConstants.pne;
+			// The method also does nothing when contract.TaxableDaysMonth is at or below the pne limit.
+			bool skip = this.dPDTPerEn == null || this.dPDTPerEn.Rows.Count <= 0 || report == null || contract == null || contract.TaxableDaysMonth <= UiConstants.pne;
 			if (!skip)
             {
                 for (int row = 0; row < this.dPDTPerEn.Rows.Count; row++)
@@ -336,15 +336,15 @@ namespace Paie.sytatix
                         // scaled amount.
                         if (calcMode == 0 && isProrated && contract.nbJMen > UiConstants.hZ7)
                         {
-                            report.fzu(contract.idet, report.fzt(rubricCode), amount);
-                            amount *= contract.H / contract.nbJMen;
-                            if (contract.V == System.Tools.clc.PCLSS.tBClc_H)
+                            report.SetRubriqueValue(contract.idet, report.get_codeRubBase(rubricCode), amount);
+                            amount *= contract.nJIndemMEn_Virg / contract.nbJMen;
+                            if (contract.type_B_Ccsal == System.Tools.clc.PCLSS.tBClc_H)
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H / contract.nbJMen * contract.nbHMen);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg / contract.nbJMen * contract.nbHMen);
                             }
                             else
                             {
-                                report.fzu(contract.idet, report.fzs(rubricCode), contract.H);
+                                report.SetRubriqueValue(contract.idet, report.get_codeRubTaux(rubricCode), contract.nJIndemMEn_Virg);
                             }
                         }
 
@@ -417,26 +417,26 @@ namespace Paie.sytatix
                         double taxablePart = amount - exemptPart;
                         // d1 and g1 always receive their parts. e1, f1 and iaz receive the taxable
                         // part only when their row flags allow it.
-                        contract.d1 = contract.d1 + taxablePart;
+                        contract.TaxableBonus = contract.TaxableBonus + taxablePart;
                         if (addToF1)
                         {
-                            contract.f1 = contract.f1 + taxablePart;
+                            contract.IncomeTaxBonus = contract.IncomeTaxBonus + taxablePart;
                         }
                         if (addToE1)
                         {
-                            contract.e1 = contract.e1 + taxablePart;
+                            contract.CnssTaxableBonus = contract.CnssTaxableBonus + taxablePart;
                         }
                         if (addToOther)
                         {
-                            contract.iaz = contract.iaz + taxablePart + UiConstants.EZ7;
+                            contract.mt_AddToBAnc = contract.mt_AddToBAnc + taxablePart + UiConstants.EZ7;
                         }
-                        contract.g1 = contract.g1 + exemptPart;
+                        contract.NonTaxableBonus = contract.NonTaxableBonus + exemptPart;
                         // Three report entries are written: the rubric's full amount, then the
                         // taxable part under taxableCode and the exempt part under exemptCode. A
                         // code of 0 from a missing cell still gets an entry.
-                        report.fzu(this.id_PaieET, rubricCode, taxablePart + exemptPart);
-                        report.fzu(this.id_PaieET, taxableCode, taxablePart);
-                        report.fzu(this.id_PaieET, exemptCode, exemptPart);
+                        report.SetRubriqueValue(this.id_PaieET, rubricCode, taxablePart + exemptPart);
+                        report.SetRubriqueValue(this.id_PaieET, taxableCode, taxablePart);
+                        report.SetRubriqueValue(this.id_PaieET, exemptCode, exemptPart);
                     }
                 }
 				try

@@ -84,7 +84,7 @@ namespace Paie.sytatix
                     this.txt_mois.Text = "" + dr["PERI_006_PERIODE"];
                 }
             }
-            Paie.personnalisation.PersonnaliserForm.personnaliser(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
             Paie.personnalisation.PersonnaliserButtons.personnaliserButtons(btn_traiter);
             this.groupBoxRubrique.Visible = true;
         }
@@ -254,7 +254,7 @@ namespace Paie.sytatix
                         OperationEncoursForm feOp = new OperationEncoursForm();
                         feOp.Show(this);
                         remplir_dataTablePaieOccasionnel(id_tauxSelected);
-                        ReportGenerator calcserv = new ReportGenerator();
+                        PayrollCalculator calcserv = new PayrollCalculator();
                         SytatixPaieForm frm = null;
                         Paie.sytatix.Sytatix_O_Form sytatixForm = this;
                         // The calculation receives this form and the shared one-row period table;

@@ -110,5 +110,20 @@ namespace Paie
             return Aleatoire.Next(110320134, 999320134);
         }
 
+        /// <summary>
+        /// The list and menu codes and the leave setting below are not part of the sources, so
+        /// reading them refuses.
+        /// </summary>
+        public static int PAIE { get { throw new NotSupportedException("PaieCoreGlobal.PAIE"); } }
+
+        public static int BULLETIN_DE_PAIE { get { throw new NotSupportedException("PaieCoreGlobal.BULLETIN_DE_PAIE"); } }
+
+        public static int VIREMENT_BANCAIRE_MENU { get { throw new NotSupportedException("PaieCoreGlobal.VIREMENT_BANCAIRE_MENU"); } }
+
+        public static int ALLOCATION_FAMILIALE_MENU { get { throw new NotSupportedException("PaieCoreGlobal.ALLOCATION_FAMILIALE_MENU"); } }
+
+        public static int AV_SUR_SALAIRE_MENU { get { throw new NotSupportedException("PaieCoreGlobal.AV_SUR_SALAIRE_MENU"); } }
+
+        public static bool sisUMGCong { get { throw new NotSupportedException("PaieCoreGlobal.sisUMGCong"); } }
     }
 }

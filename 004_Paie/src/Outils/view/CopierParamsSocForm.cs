@@ -474,7 +474,7 @@ namespace Paie.Outils.view
             // "Salarie" group. The initial state of those boxes therefore comes from that handler,
             // not from initCheckBox.
             initCheckBox();
-            PersonnaliserForm.personnaliser(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
             PersonnaliserButtons.personnaliserButtons(button1);
             PersonnaliserButtons.personnaliserButtons(button2);
 

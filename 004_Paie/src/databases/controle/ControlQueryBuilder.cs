@@ -83,8 +83,8 @@ namespace Paie.databases.controle
             string result = string.Concat(new object[]
             {
                 UiConstants.x08, 2, UiConstants.y08, 3, UiConstants.z08, 3, UiConstants.A08, 3, UiConstants.B08, 3,
-                UiConstants.E08, 4, UiConstants.H08, 1, UiConstants.K08, 1, UiConstants.N08, adf.CreateItemFifteen().ggf,
-                UiConstants.Q08, adf.CreateItemFifteen().ggf, UiConstants.T08, 3, UiConstants.W08, 3, UiConstants.Z08, 3,
+                UiConstants.E08, 4, UiConstants.H08, 1, UiConstants.K08, 1, UiConstants.N08, adf.CreateItemFifteen().Id,
+                UiConstants.Q08, adf.CreateItemFifteen().Id, UiConstants.T08, 3, UiConstants.W08, 3, UiConstants.Z08, 3,
                 UiConstants.poa, 2, UiConstants.pod, fsql.TOP(1L), UiConstants.pog, fsql.LIMIT(1L), UiConstants.b18
             });
             adf = null;

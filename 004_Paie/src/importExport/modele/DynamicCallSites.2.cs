@@ -13,7 +13,6 @@ namespace Paie.importExport.modele
 {
     partial class DynamicCallSites : Object
     {
-        internal Excel_ImportPersonnel_Form ImportForm;
 
         /// <summary>
         /// Runs the whole import for the sheet aa and returns a status string. The mte result is

@@ -152,5 +152,16 @@ namespace Paie.importExport.modele
         private static Microsoft.Office.Interop.Excel.Workbook ExcelWorkbook = null;
         private static Microsoft.Office.Interop.Excel.Worksheet ExcelWorksheet = null;
 
+        /// <summary>Reads the personnel sheet; its layout is not part of the sources, so it refuses.</summary>
+        internal System.Data.DataTable ReadSheet(string path)
+        {
+            throw new System.NotSupportedException("DynamicCallSites.ReadSheet");
+        }
+
+        /// <summary>Writes the personnel import template; its layout is not part of the sources, so it refuses.</summary>
+        internal void gkk()
+        {
+            throw new System.NotSupportedException("DynamicCallSites.gkk");
+        }
     }
 }

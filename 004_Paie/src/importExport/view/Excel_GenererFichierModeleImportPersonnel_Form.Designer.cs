@@ -57,7 +57,7 @@ namespace Paie.importExport.view
             InitialiserDonnees();
             InitialiserCases();
 
-            Paie.personnalisation.PersonnaliserForm.personnaliser(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
 
             Paie.personnalisation.PersonnaliserButtons.personnaliserButtons(btnGenerer);
 

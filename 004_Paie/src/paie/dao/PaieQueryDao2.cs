@@ -24,10 +24,10 @@ namespace Paie.paie.dao
 			else if (_req == UiConstants.g52)
 			{
 				string text2 = UiConstants.h52;
-				text2 += this.sqlFunctions.TOP(StatisticsCounts.nbrSocietes);
+				text2 += this.sqlFunctions.TOP(LicenseState.nbrSocietes);
 				text2 += UiConstants.i52;
 				string text3 = text2 + this.sqlFunctions.CONCAT(this.sqlFunctions.TO_VARCHAR(UiConstants.j52), UiConstants.k52, UiConstants.l52, UiConstants.m52, UiConstants.n52, UiConstants.o52, UiConstants.p52, UiConstants.q52, UiConstants.r52, UiConstants.s52) + UiConstants.t52;
-				text = text3 + this.sqlFunctions.LIMIT(StatisticsCounts.nbrSocietes) + UiConstants.u52;
+				text = text3 + this.sqlFunctions.LIMIT(LicenseState.nbrSocietes) + UiConstants.u52;
 			}
 			return text;
 		}

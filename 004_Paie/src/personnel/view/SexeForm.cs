@@ -259,7 +259,7 @@ namespace Paie.personnel.view {
                 dataGridView1.Columns[UiConstants.eP1].Width = UiConstants.fP1;
                 dataGridView1.Columns[UiConstants.gP1].Width = (int)UiConstants.hP1;
             } catch (System.Exception w) { Paie.Outils.SYS_LOG_Modele.tracerException(w); }
-            PersonnaliserForm.personnaliser(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
             PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(btnEnregistrer);
             PersonnaliserBindingNavigator.personnaliser(bindingNavigator1);
         }

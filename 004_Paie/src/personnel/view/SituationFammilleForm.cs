@@ -58,7 +58,7 @@ namespace Paie.personnel.view
 
 				PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(saveItem);
 				
-				PersonnaliserForm.personnaliser(this);
+				Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
 				PersonnaliserBindingNavigator.personnaliser(bindingNavigator);
 			}
 			catch (System.Exception e)

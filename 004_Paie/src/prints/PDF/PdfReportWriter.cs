@@ -27,7 +27,7 @@ namespace Paie.prints.PDF
 				document.Open();
 				PdfContentByte directContent = writer.DirectContent;
 				BaseFont baseFont = BaseFont.CreateFont(UiConstants.j61, UiConstants.k61, false);
-				directContent.SetColorFill(BaseColor.BLUE);
+				directContent.SetColorFill(BaseColor.Blue);
 				directContent.SetFontAndSize(baseFont, UiConstants.l61);
 				directContent.BeginText();
 				// The finally keeps BeginText and EndText paired even if the font or text call

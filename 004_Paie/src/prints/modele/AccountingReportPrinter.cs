@@ -78,7 +78,7 @@ namespace Paie.prints.modele
 
             // The accounting journal also takes a specific layout path under the
             // accounting-journal report directory.
-            string filePath = CoreConstantes.Directory_Reports_jrn_compta + UiConstants.iu5;
+            string filePath = CoreConstantes.get_Directory_Reports_jrn_compta() + UiConstants.iu5;
             prints.dao.PrintDataQueries fx = new prints.dao.PrintDataQueries();
             System.Data.DataTable dt = fx.GetSecondDataTable(d2_tbl_idents, prtl_tbl_idents);
 

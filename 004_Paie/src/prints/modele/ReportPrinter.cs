@@ -117,7 +117,7 @@ namespace Paie.prints.modele {
         // Built from the reports directory plus the file name; the fallback is used only when the
         // combined path is null.
         string Spe_paiement_Report_File =
-          CoreConstantes.Directory_Reports_virement +
+          CoreConstantes.get_Directory_Reports_virement() +
           UiConstants.TransferReportFile;
         PrintDataDao3 daoRapport = new PrintDataDao3();
         int ascendanDescendant = UiConstants.TransferReportSortOrder;

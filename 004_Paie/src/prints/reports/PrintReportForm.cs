@@ -141,7 +141,7 @@ namespace Paie.prints.reports
                 // null path.
                 reportFilePath_SPE = reportFilePath_SPE ?? String.Empty;
 
-                path = reportFilePath_SPE.Replace(CoreConstantes.Directory_Racing, CoreConstantes.Directory_Racing_C);
+                path = reportFilePath_SPE.Replace(CoreConstantes.get_Directory_Racing(), CoreConstantes.get_Directory_Racing_C());
 
                 if (!path.Trim().Equals(String.Empty) && File.Exists(path))
                 {

@@ -40,7 +40,7 @@ namespace Paie.prints.view
 
             // CHARGEMENT des COLONNES
             initDatas();
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserComoboxes.personnaliserCbx(cbx_pemre_code_pays);
             PersonnaliserButtons.personnaliserButtons(btn_valider);
             PersonnaliserButtons.personnaliserButtons(btn_retour);
@@ -54,7 +54,7 @@ namespace Paie.prints.view
             // exception from that check is swallowed so construction never fails here.
             try
             {
-                if (ErrorMonitor.isErreur_Declenched())
+                if (InstallControlService.isErreur_Declenched())
                 {
                     this.Close();
                 }

@@ -36,14 +36,14 @@ namespace Paie.prints.view
             }
             InitializeComponent();
             chargerCombo();
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserComoboxes.personnaliserCbx(cbxM);
             PersonnaliserButtons.personnaliserButtons(cmdImprimer);
             PersonnaliserButtons.personnaliserButtons(cmdAnnuler);
             try
             {
 
-                if (statistics.ErrorMonitor.isErreur_Declenched())
+                if (statistics.InstallControlService.isErreur_Declenched())
                 {
                     this.Close();
                 }

@@ -55,7 +55,7 @@ namespace Paie.prints.view
             // Data is loaded before the styling calls and before the parent is stored, so the
             // styled combos already hold their rows.
             this.chargerDonnees();
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserComoboxes.personnaliserCbx(this.employeurComboBox);
             PersonnaliserComoboxes.personnaliserCbx(this.trimestreComboBox);
             PersonnaliserButtons.personnaliserButtons(this.afficherButton);
@@ -65,7 +65,7 @@ namespace Paie.prints.view
             // so a caller may get a form that is already closed.
             try
             {
-                if (ErrorMonitor.isErreur_Declenched())
+                if (InstallControlService.isErreur_Declenched())
                 {
                     base.Close();
                 }
@@ -149,7 +149,7 @@ namespace Paie.prints.view
                 // id_element is always 0 here, and the form closes only after the file viewer has
                 // been opened.
                 DataTable fichier_bravetra = new ExportDataDao().hsg(id_employer, id_trimestre);
-                ExecuteFromBRAVETRAPaie.open(fichier_bravetra, base.Icon, this.parentForm, id_element, id_trimestre);
+                ExecuteFromBRAVETRAPaie.ShowEmployees(fichier_bravetra, base.Icon, this.parentForm, id_element, id_trimestre);
                 base.Close();
             }
             else

@@ -14,7 +14,7 @@ namespace Paie.societe.dao
 
         internal System.Data.DataTable GetDataForExtraction(int soc_tbl_ident)
         {
-            P_dt01DAO dt01DAO = new P_dt01DAO();
+            ParamTableDAO dt01DAO = new ParamTableDAO();
 
             System.Data.DataTable dt = dt01DAO.getDataTable_ForExtractDataOrInsertOrUpdate_By_c01_tbl_ident_c02_tbl_type(soc_tbl_ident, UiConstants.kI5);
 
@@ -26,11 +26,11 @@ namespace Paie.societe.dao
             // The row cap from StatisticsCounts.nbrSocietes goes to both TOP and LIMIT, so it
             // holds on either dialect.
             string query = UiConstants.lI5
-                     + fsql.TOP(Paie.statistics.StatisticsCounts.nbrSocietes)
+                     + fsql.TOP(Paie.statistics.LicenseState.nbrSocietes)
                      + UiConstants.mI5
                      + tableName_for_reject
                      + UiConstants.nI5
-                     + fsql.LIMIT(Paie.statistics.StatisticsCounts.nbrSocietes)
+                     + fsql.LIMIT(Paie.statistics.LicenseState.nbrSocietes)
                      + UiConstants.oI5;
 
             string connectionString = UiConstants.pI5;
@@ -97,7 +97,7 @@ namespace Paie.societe.dao
                 // failure is silent to the caller.
                 if (soc_tbl_ident > 0)
                 {
-                    P_dt01DAO dt01DAO = new P_dt01DAO();
+                    ParamTableDAO dt01DAO = new ParamTableDAO();
                     long idt01 = soc_tbl_ident;
                     System.Data.DataTable dt = dt01DAO.getDataTable_ForExtractDataOrInsertOrUpdate_By_c01_tbl_ident_c02_tbl_type(idt01, UiConstants.DI5);
                     // When the lookup has no row, a blank one is added so row 0 exists for the two

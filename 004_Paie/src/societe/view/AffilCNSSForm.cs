@@ -37,7 +37,7 @@ namespace Paie.societe.view {
                 dataGridView1.Columns[UiConstants.GM1].Width = UiConstants.HM1;
 
                 PersonnaliserDATAGRIDVIEW.personnaliser(dataGridView1);
-                PersonnaliserForm.personnaliser(this);
+                Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
                 PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(btnSave);
                 PersonnaliserBindingNavigator.personnaliser(bindingNavigator1);
             } catch (System.Exception f) { Paie.Outils.SYS_LOG_Modele.tracerException(f); }

@@ -75,7 +75,7 @@ namespace Paie.societe.view
                 this.dataGridView.Columns["creePar"].Visible = false;
                 PersonnaliserDATAGRIDVIEW.personnaliser(this.dataGridView);
                 this.dataGridView.Columns["lib"].Width = 150;
-                PersonnaliserForm.personnaliser(this);
+                Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
                 PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(this.saveItem);
                 PersonnaliserBindingNavigator.personnaliser(this.bindingNavigator);
             }

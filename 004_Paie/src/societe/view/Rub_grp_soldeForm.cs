@@ -54,7 +54,7 @@ namespace Paie.societe.view
                 dataGridView1.Columns[UiConstants.kpr].HeaderText = UiConstants.kps;
                 dataGridView1.Columns[UiConstants.kpt].HeaderText = UiConstants.kpu;
                 PersonnaliserDATAGRIDVIEW.personnaliser(dataGridView1);
-                PersonnaliserForm.personnaliser(this);
+                Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
                 PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(toolStripButtonEnregistrer);
                 PersonnaliserBindingNavigator.personnaliser(rub_grp_soldeBindingNavigator);
 

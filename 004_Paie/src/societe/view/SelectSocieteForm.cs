@@ -51,7 +51,7 @@ namespace Paie.societe.view
                 // personnalisation
                 PersonnaliserButtons.personnaliserButtons(this.okBtn);
                 PersonnaliserComoboxes.personnaliserCbx(this.lSociete);
-                Paie.personnalisation.PersonnaliserForm.personnaliser(this);
+                Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
 
                 // select default value
                 // ====================

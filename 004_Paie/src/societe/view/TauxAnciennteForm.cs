@@ -75,7 +75,7 @@ namespace Paie.societe.view
                 dataGridViewAnciennte.Columns["ancnt_orgn"].Visible = false;
                 dataGridViewAnciennte.Columns["ancnt_deld"].Visible = false;
                 PersonnaliserDATAGRIDVIEW.personnaliser(dataGridViewAnciennte);
-                PersonnaliserForm.personnaliser(this);
+                Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
                 PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(tsbtnEnregistrer);
                 PersonnaliserBindingNavigator.personnaliser(bindingNavigator2);
             }

@@ -60,7 +60,7 @@ namespace Paie.societe.view
                 dataGridView.Columns[TauxIGR.TIMES_TAMP].Visible = false;
                 
                 Paie.personnalisation.PersonnaliserDATAGRIDVIEW.personnaliser(dataGridView);
-                Paie.personnalisation.PersonnaliserForm.personnaliser(this);
+                Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
                 PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(this.bindingToolStripButtonEnregistrer);
                 PersonnaliserBindingNavigator.personnaliser(bindingNavigator);
             }

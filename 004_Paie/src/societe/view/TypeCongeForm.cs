@@ -73,7 +73,7 @@ namespace Paie.societe.view
                 dataGridViewConges.Columns["csmm_libl"].HeaderText = "Libellé";
                 //personnaliserDATAGRIDVIEW
                 PersonnaliserDATAGRIDVIEW.personnaliser(dataGridViewConges);
-                PersonnaliserForm.personnaliser(this);
+                Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser(this);
                 PersonnaliserButtons.personnaliserToolStripButtonEnregistrer(toolStripBtnEnregister);
                 PersonnaliserBindingNavigator.personnaliser(bindingNavigator1);
             }

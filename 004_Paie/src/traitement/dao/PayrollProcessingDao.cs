@@ -34,12 +34,12 @@ namespace Paie.traitement.dao
 			text2 = text2 + this.sqlFunctions.CONCAT(UiConstants.oS1, UiConstants.pS1, UiConstants.qS1, UiConstants.rS1, UiConstants.sS1, UiConstants.tS1, UiConstants.uS1, UiConstants.vS1, UiConstants.wS1, UiConstants.xS1) + UiConstants.yS1;
 			text2 = text2 + ProcessingQueryDao.queryText + UiConstants.zS1;
 			// The row cap is nbrSalaries in every TOP and LIMIT slot of this query.
-			string text3 = UiConstants.DS1 + _idExercice + UiConstants.ES1 + this.sqlFunctions.TOP(StatisticsCounts.nbrSalaries) + UiConstants.FS1 + _idExercice + UiConstants.IS1 + this.sqlFunctions.LIMIT(StatisticsCounts.nbrSalaries) + UiConstants.LS1;
+			string text3 = UiConstants.DS1 + _idExercice + UiConstants.ES1 + this.sqlFunctions.TOP(LicenseState.nbrSalaries) + UiConstants.FS1 + _idExercice + UiConstants.IS1 + this.sqlFunctions.LIMIT(LicenseState.nbrSalaries) + UiConstants.LS1;
 			string text4 = this.sqlFunctions.CONCAT(UiConstants.NS1, UiConstants.OS1, UiConstants.PS1, UiConstants.QS1, UiConstants.RS1, UiConstants.SS1, UiConstants.TS1, UiConstants.US1, UiConstants.VS1, UiConstants.WS1) + UiConstants.YS1;
-			text4 = text4 + this.sqlFunctions.LIMIT(StatisticsCounts.nbrSalaries) + UiConstants.jxn;
+			text4 = text4 + this.sqlFunctions.LIMIT(LicenseState.nbrSalaries) + UiConstants.jxn;
 			// Order: prefix, TOP, text2 (which embeds ProcessingQueryDao.queryText), filters, then
 			// LIMIT.
-			string text5 = UiConstants.BS1 + this.sqlFunctions.TOP(StatisticsCounts.nbrSalaries) + UiConstants.CS1 + text2 + text3 + text4;
+			string text5 = UiConstants.BS1 + this.sqlFunctions.TOP(LicenseState.nbrSalaries) + UiConstants.CS1 + text2 + text3 + text4;
 			string text6 = UiConstants.jxo;
 			Dictionary<int, DBParametre> dictionary = new Dictionary<int, DBParametre>();
 			int num = 1;

@@ -163,7 +163,7 @@ namespace Paie.traitement.view
 
             PersonnaliserComoboxes.personnaliserCbx(cbxExercice);
             PersonnaliserComoboxes.personnaliserCbx(cbxPeriode);
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
 
             PersonnaliserButtons.personnaliserButtons(this. btnOk);
             PersonnaliserButtons.personnaliserButtons(this. btnexit);

@@ -39,7 +39,7 @@ namespace Paie.traitement.view
             // Seeded from the caller so an unchanged OK keeps the current year.
             ident_Exercice = a.ident_Exercice;
             initDialog();
-            Paie.personnalisation.PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserComoboxes.personnaliserCbx(cbx_Exercice);
             PersonnaliserButtons.personnaliserButtons(BTN_OK);
             PersonnaliserButtons.personnaliserButtons(BTN_Fermer);

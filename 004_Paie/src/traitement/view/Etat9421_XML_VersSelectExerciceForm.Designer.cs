@@ -128,7 +128,7 @@ namespace Paie.traitement.view
             ident_Exercice = f.ident_Exercice;
             this.initCbxExercice();
 
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserButtons.personnaliserButtons(this. btnOk);
             PersonnaliserButtons.personnaliserButtons(this. btnexit);
 

@@ -206,7 +206,7 @@ namespace Paie.traitement.view
 
             initComboboxes();
 
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserComoboxes.personnaliserCbx(cbxExercice);
             PersonnaliserComoboxes.personnaliserCbx(cbxMois);
 

@@ -41,7 +41,7 @@ namespace Paie.traitement.view
             // the current year.
             ident_Exercice = a.ident_Exercice;
             initDialog();
-            Paie.personnalisation.PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserComoboxes.personnaliserCbx(cbx_Exercice);
             PersonnaliserButtons.personnaliserButtons(BTN_OK);
             PersonnaliserButtons.personnaliserButtons(BTN_Fermer);
@@ -52,8 +52,8 @@ namespace Paie.traitement.view
             dataSet = Paie_exerciceDAO.getAllDataSet();
             dt = dataSet.Tables[0];
             cbx_Exercice.DataSource = dt;
-            cbx_Exercice.DisplayMember = Exercice.DESCRIPTION;
-            cbx_Exercice.ValueMember = Exercice.IDENT_EXERCICE;
+            cbx_Exercice.DisplayMember = Paie.societe.model.Exercice.DESCRIPTION;
+            cbx_Exercice.ValueMember = Paie.societe.model.Exercice.IDENT_EXERCICE;
             cbx_Exercice.Enabled = true;
 
             // Must run after the data source and members are set, otherwise SelectedValue has no
@@ -74,7 +74,7 @@ namespace Paie.traitement.view
             try
             {
                 // A parse failure is only logged and leaves the previous id in place.
-                ident_Exercice = int.Parse("" + myDrv[Exercice.IDENT_EXERCICE]);
+                ident_Exercice = int.Parse("" + myDrv[Paie.societe.model.Exercice.IDENT_EXERCICE]);
             }
             catch (Exception ex)
             {
@@ -97,8 +97,8 @@ namespace Paie.traitement.view
             {
                 // Direct cast, unlike the parse in the selection handler; it throws if the column
                 // is not boxed as an int.
-                ident_Exercice = (int)myDrv[Exercice.IDENT_EXERCICE];
-                this.miseAjour.txt_Exercice.Text = myDrv[Exercice.DESCRIPTION]+"";
+                ident_Exercice = (int)myDrv[Paie.societe.model.Exercice.IDENT_EXERCICE];
+                this.miseAjour.txt_Exercice.Text = myDrv[Paie.societe.model.Exercice.DESCRIPTION]+"";
             }
 
             // The id is written back before the reload so the caller's state and its grid agree.

@@ -39,7 +39,7 @@ namespace Paie.traitement.view
             // Combos are loaded before styling, and the year change handler is already attached,
             // so setting the data source also reloads the periods.
             this.Loadcomboboxe_Exercice();
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
             PersonnaliserComoboxes.personnaliserCbx(this.cbx_Exercice);
             PersonnaliserComoboxes.personnaliserCbx(this.cbx_Periode);
             Paie.personnalisation.PersonnaliserButtons.personnaliserButtons(this.bt_valider);

@@ -46,7 +46,7 @@ namespace Paie.user.view
             // The InitializeComponent() call is required for Windows Forms designer support.
             //
             continu_InitializeComponent();
-            PersonnaliserForm.personnaliser_PetiteForm(this);
+            Paie.Core.personnalisation.PersonnaliserForm.core_personnaliser_PetiteForm(this);
         }
 
        /// <summary>

@@ -5,7 +5,7 @@ namespace Paie.Outils
     /// <summary>
     /// Exposes CrypterAP under this namespace and adds no members.
     /// </summary>
-    public class Crypter_WS_ParamsName: PSystem.Tools.Outils.CrypterAP
+    public class Crypter_WS_ParamsName: System.Tools.Outils.CrypterAP
     {
         public Crypter_WS_ParamsName() { }
     }

@@ -80,8 +80,8 @@ namespace Paie.statistics
 
                 string whereClause_USER_SOCIETE = " ";
                 Dictionary<int, DBParametre> whereParameters = new Dictionary<int, DBParametre>();
-                whereParameters.Add(1, new DBParametre("@donne01", SInfos.get_Device_ID()));
-                whereParameters.Add(2, new DBParametre("@donne02", st));
+                whereParameters.Add(1, new DBParametre("@donne01", st));
+                whereParameters.Add(2, new DBParametre("@donne02", SInfos.get_Device_ID()));
                 db.executeNonQuery(sqlSelectParts_USER_SOCIETE, whereParameters, whereClause_USER_SOCIETE, 0);
             }
             if (st == ModuleAppli.deactivation)
@@ -91,8 +91,8 @@ namespace Paie.statistics
 
                 string whereClause_USER_SOCIETE = " ";
                 Dictionary<int, DBParametre> whereParameters = new Dictionary<int, DBParametre>();
-                whereParameters.Add(1, new DBParametre("@donne01", SInfos.get_Device_ID()));
-                whereParameters.Add(2, new DBParametre("@donne02", st));
+                whereParameters.Add(1, new DBParametre("@donne01", st));
+                whereParameters.Add(2, new DBParametre("@donne02", SInfos.get_Device_ID()));
                 db.executeNonQuery(sqlSelectParts_USER_SOCIETE, whereParameters, whereClause_USER_SOCIETE, 0);
             }
         }

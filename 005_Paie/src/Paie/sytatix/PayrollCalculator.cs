@@ -223,27 +223,27 @@ namespace Paie.sytatix
                 dListPaieDT_PerEn = payrollData.getDdptTable( pcss.id_prs,  pcss.idperAct);
 
 
-                oCl00dt.jy(pcss.id_prs, pcss.idperAct , dListPaieDT_PerEn , dRub);
+                oCl00dt.Initialize(pcss.id_prs, pcss.idperAct , dListPaieDT_PerEn , dRub);
 
-                pcss.nJTrvMEncr = oCl00dt.g();
-                pcss.HoursWorkedMonth = oCl00dt.h();
+                pcss.nJTrvMEncr = oCl00dt.GetNjTrainingAmount();
+                pcss.HoursWorkedMonth = oCl00dt.GetNhsTrainingAmount();
 
-                pcss.ChargeDaysMonth = oCl00dt.j();
-                pcss.ChargeHoursMonth = oCl00dt.k();
+                pcss.ChargeDaysMonth = oCl00dt.GetNjCgAmount();
+                pcss.ChargeHoursMonth = oCl00dt.GetNhCgAmount();
 
-                pcss.nJRecpMEn = oCl00dt.l();
-                pcss.FreeDaysMonth = oCl00dt.o();
-                pcss.nJAbsMEn = oCl00dt.p();
-                pcss.nJCompens_CPMEn = oCl00dt.m();
-                pcss.nH_compens_CPMEn = oCl00dt.n();
+                pcss.nJRecpMEn = oCl00dt.GetAmountFour();
+                pcss.FreeDaysMonth = oCl00dt.GetAmountFive();
+                pcss.nJAbsMEn = oCl00dt.GetAmountSeven();
+                pcss.nJCompens_CPMEn = oCl00dt.GetAmountThree();
+                pcss.nH_compens_CPMEn = oCl00dt.GetAmountSix();
 
-                pcss.nJ_declarMnlMEn = oCl00dt.i();
+                pcss.nJ_declarMnlMEn = oCl00dt.GetAmountEight();
 
-                pcss.IncomeTaxManual = oCl00dt.a();
-                pcss.IncomeTaxContributionManual = oCl00dt.b();
-                pcss.ContributionManual = oCl00dt.c();
+                pcss.IncomeTaxManual = oCl00dt.GetAmountTwelve();
+                pcss.IncomeTaxContributionManual = oCl00dt.GetAmountThirteen();
+                pcss.ContributionManual = oCl00dt.GetAmountFourteen();
 
-                pcss.mbadhs = oCl00dt.e();
+                pcss.mbadhs = oCl00dt.GetTrainingBase();
 
                 // Called before the overtime loop, which reads pcss.B_HSup.
                 pcss.ComputeHourlySupplement();
@@ -306,7 +306,7 @@ namespace Paie.sytatix
                 SetRubriqueValue(pcss.idet, ResourceLoader.CountValue108, pcss.nJCompens_CPMEn);
                 SetRubriqueValue(pcss.idet, ResourceLoader.CountValue109, pcss.nH_compens_CPMEn);
 
-                oCl00dt.lz(pcss.TaxableDaysMonth);
+                oCl00dt.ApplyValue(pcss.TaxableDaysMonth);
 
 
                 // Any failure here is swallowed and nJIndemMEn_Virg keeps its earlier value before
@@ -323,19 +323,19 @@ namespace Paie.sytatix
                 pcss.nJIndemMEn_Virg = FnCalc.clc_NbrJnJIndM_V(pcss.nJIndemMEn_Virg, pcss.nJImpMEn_Virg, pcss.nbJMen);
 
 
-                pcss.TaxableBonus = oCl00dt.kz(this,pcss);
-                pcss.CnssTaxableBonus = oCl00dt.mx();
-                pcss.IncomeTaxBonus = oCl00dt.my();
+                pcss.TaxableBonus = oCl00dt.ComputeGainsWithBase(this,pcss);
+                pcss.CnssTaxableBonus = oCl00dt.GetGainTaxableA();
+                pcss.IncomeTaxBonus = oCl00dt.GetGainTaxableB();
 
-                pcss.NonTaxableBonus = oCl00dt.ly(this, pcss);
+                pcss.NonTaxableBonus = oCl00dt.ComputeGainsNonImposable(this, pcss);
 
-                pcss.mtAvnArgN = oCl00dt.lx(this, pcss);
+                pcss.mtAvnArgN = oCl00dt.ComputeGainsWithRate(this, pcss);
 
-                pcss.mtDvReten = oCl00dt.f();
-                pcss.InterestAmount = oCl00dt.q();
+                pcss.mtDvReten = oCl00dt.GetMiscReturns();
+                pcss.InterestAmount = oCl00dt.GetInterestAmount();
 
 
-                pcss.mt_AddToBAnc = oCl00dt.d();
+                pcss.mt_AddToBAnc = oCl00dt.GetTotalOtherGains();
 
                 // Must run before the next call, which filters contribution lines by
                 // SeniorityYears and nYr_ResteACourirJusqu60Ans.
@@ -435,7 +435,7 @@ namespace Paie.sytatix
                 {
                     // Called only when associationEtabliss is 0, and always before
                     // ComputeSeniority.
-                    oCl00dt.ky(this, pcss);
+                    oCl00dt.UpdateSalaryRecords(this, pcss);
                 }
                 pcss.ComputeSeniority(d_tancien);
                 SetRubriqueValue(pcss.idet, ResourceLoader.CountValue123, pcss.SeniorityAmount);
@@ -1468,6 +1468,15 @@ namespace Paie.sytatix
         protected void SetTmpRubriqueValue(long idET, int sy28, double amt_up)
         {
             rt(true, idET, sy28, amt_up, pdtTmpTable, dRub);
+        }
+
+        /// <summary>
+        /// The calculation driver of the occasional-pay screen. The data loads and the order of the
+        /// rules it runs are not part of the sources, so it refuses.
+        /// </summary>
+        public void calculerSytatixPaie(string path, SytatixPaieForm form, Sytatix_O_Form sytatixForm, int periode, DataTable periodes, DateTime date, OperationEncoursForm progress)
+        {
+            throw new NotSupportedException("PayrollCalculator.calculerSytatixPaie");
         }
     }
 }

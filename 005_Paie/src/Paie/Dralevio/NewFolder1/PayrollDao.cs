@@ -322,8 +322,8 @@ namespace Paie.Dralevio.NewFolder1
 			if (pMode == ResourceLoader.FlagValue078)
 			{
 				CongeDroitDAO congeDroitDAO = new CongeDroitDAO();
-				congeDroitDAO.init_CongeDroit(PaieCoreGlobal.eact);
-				congeDroitDAO.mettre_a_jour_SituationConge(PaieCoreGlobal.eact);
+				congeDroitDAO.init_CongeDroit(pPsoID);
+				congeDroitDAO.mettre_a_jour_SituationConge(pPsoID);
 
 				string text = ResourceLoader.TextValue432;
 				this.database.executeNonQuery(text, dBParams, game);
@@ -458,8 +458,8 @@ namespace Paie.Dralevio.NewFolder1
 			if (pMode == ResourceLoader.FlagValue085)
 			{
 				CongeDroitDAO congeDroitDAO = new CongeDroitDAO();
-				congeDroitDAO.init_CongeDroit(PaieCoreGlobal.eact);
-				congeDroitDAO.mettre_a_jour_SituationConge(PaieCoreGlobal.eact);
+				congeDroitDAO.init_CongeDroit(pPsoID);
+				congeDroitDAO.mettre_a_jour_SituationConge(pPsoID);
 
 				prcav_clcP9_idExpre(pPsoID, pPai_DT_DEBUT, dBParams, game);
 

@@ -27,13 +27,13 @@ namespace Paie.paie.modele
         /// The posted field names are the CrypterAP-encrypted forms of these texts, computed once
         /// per instance. The values are encrypted separately with Crypter_WS.
         /// </summary>
-        private string crpy_token = PSystem.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue562);
-        private string crpy_device_token = PSystem.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue563);
-        private string crpy_new_activation_key = PSystem.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue564);
-        private string crpy_form_info_json = PSystem.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue565);
-        private string crpy_device_list_json = PSystem.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue566);
-        private string crpy_client_doliRowid = PSystem.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue568);
-        private string crpy_paie_UserName = PSystem.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue567);
+        private string crpy_token = System.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue562);
+        private string crpy_device_token = System.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue563);
+        private string crpy_new_activation_key = System.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue564);
+        private string crpy_form_info_json = System.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue565);
+        private string crpy_device_list_json = System.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue566);
+        private string crpy_client_doliRowid = System.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue568);
+        private string crpy_paie_UserName = System.Tools.Outils.CrypterAP.crypter(ResourceLoader.TextValue567);
         /// <summary>
         /// Status code for callers. Each public method resets it on entry and overwrites it only
         /// when the upload throws. Read it after the call to tell a failed upload from an empty
