@@ -24,10 +24,11 @@ namespace Microsoft.Reporting.WinForms
             get { return localReport; }
         }
 
-        // Kept for the callers; the stand-in has no toolbar to show the buttons on.
-        public bool ShowPrintButton { get; set; }
+        // Kept for the callers; the stand-in has no toolbar to show the buttons on. Both start
+        // true, as in the real viewer, so a caller whose check fails keeps the buttons shown.
+        public bool ShowPrintButton { get; set; } = true;
 
-        public bool ShowExportButton { get; set; }
+        public bool ShowExportButton { get; set; } = true;
 
         /// <summary>Shows the rows of the first bound table in a read-only grid.</summary>
         public void RefreshReport()
@@ -39,9 +40,11 @@ namespace Microsoft.Reporting.WinForms
                     Dock = DockStyle.Fill,
                     ReadOnly = true,
                     AllowUserToAddRows = false,
-                    AllowUserToDeleteRows = false,
-                    AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells
+                    AllowUserToDeleteRows = false
                 };
+                // Sized once the rows are bound: Mono's automatic column sizing measures only
+                // the headers, which cuts the cell text.
+                grid.DataBindingComplete += (s, e) => grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
                 Controls.Add(grid);
             }
             string name;
