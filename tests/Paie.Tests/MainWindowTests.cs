@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Paie;
+using Paie.Outils.view;
 using Xunit;
 
 [Collection("WinForms")]
@@ -64,5 +65,28 @@ public class MainWindowTests
             Assert.Equal("Atlas Textile SARL", home.Controls.Find("lblTitleMenu", true).Single().Text);
         }
         Thread.CurrentThread.CurrentCulture = culture;
+    }
+
+    // The progress window opened from the menu shows its message and progress, refuses a value
+    // outside 0..100, and its button only raises Canceled.
+    [Fact]
+    public void Progress_window_shows_progress_and_raises_cancel()
+    {
+        using (var main = new MDIParent2018())
+        {
+            Dialogs.Answer(main.Show);
+            Items(main).Single(i => i.Text == "Progression").PerformClick();
+            var alert = main.MdiChildren.OfType<AlertForm>().Single();
+            alert.Message = "Calcul de la paie";
+            alert.ProgressValue = 40;
+            Assert.Equal("Calcul de la paie", alert.Controls.Find("lblMessage", true).Single().Text);
+            Assert.Equal(40, ((ProgressBar)alert.Controls.Find("pgBar", true).Single()).Value);
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => alert.ProgressValue = 101);
+            int canceled = 0;
+            alert.Canceled += (s, e) => canceled++;
+            ((Button)alert.Controls.Find("btnCancel", true).Single()).PerformClick();
+            Assert.Equal(1, canceled);
+            Assert.False(alert.IsDisposed);
+        }
     }
 }
