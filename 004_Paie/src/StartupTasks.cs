@@ -24,12 +24,18 @@ namespace Paie
         }
     }
 
-    /// <summary>The device rows of this computer, which choose the main window.</summary>
+    /// <summary>The device rows of this computer, which choose the main window; a computer without one gets it.</summary>
     class DeviceRepository
     {
         internal int iaa(string deviceId)
         {
-            return new SYS_DEVICE_DAO().getAllDataTable_by_device_SysID().Rows.Count;
+            SYS_DEVICE_DAO dao = new SYS_DEVICE_DAO();
+            int count = dao.getAllDataTable_by_device_SysID().Rows.Count;
+            if (count == 0)
+            {
+                dao.insert_device();
+            }
+            return count;
         }
     }
 
