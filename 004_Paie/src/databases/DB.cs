@@ -149,23 +149,24 @@ namespace Paie.databases
         /// <summary>Inserts every row of dt into table.</summary>
         public void insert(DataTable dt, string table, int idSociete)
         {
+            string[] names = new string[dt.Columns.Count];
+            string[] values = new string[dt.Columns.Count];
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = dt.Columns[i].ColumnName;
+                values[i] = "@p" + i;
+            }
+            string sql = "INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", values) + ")";
             using (DbConnection connection = open())
             {
                 foreach (DataRow row in dt.Rows)
                 {
                     Dictionary<int, DBParametre> p = new Dictionary<int, DBParametre>();
-                    foreach (DataColumn column in dt.Columns)
+                    for (int i = 0; i < values.Length; i++)
                     {
-                        p.Add(column.Ordinal, new DBParametre("@p" + column.Ordinal, row[column]));
+                        p.Add(i, new DBParametre(values[i], row[i]));
                     }
-                    string[] names = new string[dt.Columns.Count];
-                    string[] values = new string[dt.Columns.Count];
-                    for (int i = 0; i < names.Length; i++)
-                    {
-                        names[i] = dt.Columns[i].ColumnName;
-                        values[i] = "@p" + i;
-                    }
-                    using (DbCommand cmd = command(connection, "INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", values) + ")", p))
+                    using (DbCommand cmd = command(connection, sql, p))
                     {
                         cmd.ExecuteNonQuery();
                     }
