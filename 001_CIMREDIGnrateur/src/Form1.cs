@@ -43,6 +43,7 @@ namespace CIMR_EDI_Générateur
             {
 
                 string sub = "";
+                int longueurAvant = ChaineCIMR.Length;
 
                 try
                 {
@@ -173,8 +174,9 @@ namespace CIMR_EDI_Générateur
                 }
                 catch(Exception e1)
                 {
-                    // A failing row shows its message and the employee name, then the loop moves
-                    // on. The save dialog still opens.
+                    // A failing row leaves nothing of its record, shows its message and the
+                    // employee name, then the loop moves on. The save dialog still opens.
+                    ChaineCIMR = ChaineCIMR.Substring(0, longueurAvant);
                     isValid = false;
                     MessageBox.Show(e1.Message +" \n"+sub);
                 }

@@ -136,8 +136,8 @@ public class CimrEdiTests : IDisposable
             byte[] bytes = File.ReadAllBytes(path);
             Assert.Equal((byte)'2', bytes[0]);   // no byte-order mark
             string saved = new UTF8Encoding(false, true).GetString(bytes);
-            Assert.StartsWith(first + second, saved);
-            Assert.EndsWith(left, saved);        // the row after the rejected one is still written
+            // Nothing of the rejected row; the row after it is still written.
+            Assert.Equal(first + second + left, saved);
         }
         finally { File.Delete(path); }
     }
