@@ -121,12 +121,11 @@ namespace Paie.Rapports.view
             try
             {
                 // The rights check runs after everything is built. A user who is not a super
-                // administrator gets a form that closes and disposes itself from inside the
-                // constructor. If the flag itself throws, the form stays open.
+                // administrator gets a form that closes itself as soon as it loads. If the flag
+                // itself throws, the form stays open.
                 if (!PaieCoreGlobal.isUsSupAd)
                 {
-                    this.Close();
-                    this.Dispose();
+                    this.Load += (s, ev) => this.Close();
                 }
             }
             catch (Exception e) { }
@@ -768,7 +767,7 @@ namespace Paie.Rapports.view
             // 
             // bindingNavigator1
             // 
-            this.bindingNavigator1.AddNewItem = this.bindingNavigatorAddNewItem;
+            this.bindingNavigator1.AddNewItem = null;
             this.bindingNavigator1.CountItem = this.bindingNavigatorCountItem;
             this.bindingNavigator1.DeleteItem = this.bindingNavigatorDeleteItem;
             this.bindingNavigator1.Items.AddRange(new ToolStripItem[] {
