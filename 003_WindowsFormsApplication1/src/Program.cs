@@ -15,8 +15,7 @@ namespace WindowsFormsApplication1
             using (RichTextBox richTextBox2 = new RichTextBox())
             {
                 richTextBox2.Paste(DataFormats.GetFormat(DataFormats.Rtf)); // 從剪切板粘貼資料到富文本框
-                richTextBox2.SelectAll(); // Paste leaves the caret after the text with nothing selected
-                return richTextBox2.SelectedText;
+                return richTextBox2.Text;
             }
         }
        public static string ReadXmlValue(XmlDocument xmlDoc,string rootElementName, string childElementName)
