@@ -222,7 +222,7 @@ namespace Paie
                 // The thread culture is forced before InitializeComponent so every form built from
                 // here formats numbers and dates the same way; if the culture cannot be created
                 // the form still opens with the default.
-                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("zh-CN");
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("fr-FR");
             }
             catch (Exception ex)
             {
