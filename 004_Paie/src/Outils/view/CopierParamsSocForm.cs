@@ -403,6 +403,7 @@ namespace Paie.Outils.view
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.button1);
+            this.button1.BringToFront();
             this.MaximizeBox = false;
             this.Name = "CopierParamsSocForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
