@@ -41,7 +41,7 @@ namespace Paie
                 StartupSettings.pendingCount = repository.iaa(PaieCoreGlobal.device_id);
                 // The stored device value picks the main window: a match opens MDIParent2018,
                 // anything else MDIParent2020_BRAVETRAPlus. Exceptions here, including those thrown
-                // while the window runs, are swallowed and the application exits.
+                // while the window runs, are shown in a message box and the application exits.
                 if (StartupSettings.pendingCount == DeviceKind.fyx)
                 {
                     Application.Run(new MDIParent2018());
@@ -51,8 +51,9 @@ namespace Paie
                     Application.Run(new MDIParent2020_BRAVETRAPlus());
                 }
             }
-            catch(Exception)
+            catch(Exception e)
             {
+                MessageBox.Show(e.Message);
             }
         }
     }
