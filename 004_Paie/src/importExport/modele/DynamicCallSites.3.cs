@@ -36,8 +36,7 @@ namespace Paie.importExport.modele
 
 
         /// <summary>
-        /// Returns true for a null row and whenever an exception is thrown during the checks,
-        /// because the empty catch leaves isValid as it was.
+        /// Returns true for a null row; returns false whenever an exception is thrown during the checks.
         /// </summary>
         private bool ValidateRow(System.Data.DataRow row, int lineNumber)
         {
@@ -69,14 +68,13 @@ namespace Paie.importExport.modele
                     if (Paie.Outils.Fonctions_String.getString_toCompare(message).Equals(UiConstants.mtx) == false)
                     {
                         isValid = false;
-                        // The displayed line number is built by string concatenation, so
-                        // lineNumber and 4 are appended as separate text after UiConstants.mty,
-                        // not summed; for lineNumber 7 the text shows "74", not "11".
-                        message = message + UiConstants.mty + lineNumber + 4 + UiConstants.mtz + row[UiConstants.mua] + UiConstants.mub + row[UiConstants.muc];
+                        // The displayed line number is lineNumber plus 4, appended after
+                        // UiConstants.mty; for lineNumber 7 the text shows "11".
+                        message = message + UiConstants.mty + (lineNumber + 4) + UiConstants.mtz + row[UiConstants.mua] + UiConstants.mub + row[UiConstants.muc];
                         Paie.Outils.Fonctions_Dialogues.display_msg_Attention(message);
                     }
                 }
-                catch (Exception) { }
+                catch (Exception) { isValid = false; }
             }
             return isValid;
         }
