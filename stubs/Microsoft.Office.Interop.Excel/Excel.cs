@@ -14,6 +14,9 @@ namespace Microsoft.Office.Interop.Excel
         {
             get { return workbooks; }
         }
+
+        /// <summary>There is no Excel process to end.</summary>
+        public void Quit() { }
     }
 
     public class Workbooks

@@ -459,11 +459,13 @@ namespace Paie.importExport.modele
         private DataTable importationExcel_L1_L2(string file, int nblignebloc)
         {
             xlApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(UiConstants.CHAINE_EXCEL_APPLICATION_CLSID)));
+            DataTable dt = new DataTable();
+            try
+            {
             // The file is opened read-only (third argument true), so the completed workbook is
             // never modified by the import.
             xlBook = xlApp.Workbooks.Open(file, 0, true, 5, UiConstants.CHAINE_EXCEL_MOT_DE_PASSE, UiConstants.CHAINE_EXCEL_MOT_DE_PASSE_ECRITURE, true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, UiConstants.CHAINE_EXCEL_DELIMITEUR, false, false, 0, true, 1, 0);
             xlSheet = (Microsoft.Office.Interop.Excel.Worksheet)xlBook.ActiveSheet;
-            DataTable dt = new DataTable();
             dt.Columns.Add(UiConstants.CHAINE_BALISE_BASE_BDD_DTI_COL_0, typeof(int));
             dt.Columns.Add(UiConstants.CHAINE_BALISE_BASE_BDD_DTI_COL_1, typeof(int));
             dt.Columns.Add(UiConstants.CHAINE_BALISE_BASE_BDD_DTI_COL_2, typeof(int));
@@ -600,7 +602,16 @@ namespace Paie.importExport.modele
 
             // The workbook is closed before the in-memory pass below, so no cell is read after
             // this point; everything that follows works only on dt.
-            xlApp.Workbooks.Close();
+            }
+            finally
+            {
+                xlApp.Workbooks.Close();
+                xlApp.Quit();
+                if (xlSheet != null) Marshal.ReleaseComObject(xlSheet);
+                if (xlBook != null) Marshal.ReleaseComObject(xlBook);
+                Marshal.ReleaseComObject(xlApp);
+                ReleaseExcelObjects();
+            }
 
             try
             {
@@ -621,15 +632,14 @@ namespace Paie.importExport.modele
                         //remove le champ inutil (associé a aucun import)
                         try
                         {
-                            // Delete only marks an added row as deleted; the row stays in Rows and
-                            // keeps its index, so this loop can use i without shifting. Later code
-                            // reading a deleted row throws, and the surrounding try/catch swallows
-                            // that.
+                            // Delete removes an added row from Rows at once, so i is stepped back
+                            // to visit the row that moves into its place.
                             if (dt.Rows[i][UiConstants.COL_DTI_CONTROLE_VIDE] == System.DBNull.Value
                                 || dt.Rows[i][UiConstants.COL_DTI_CONTROLE_1].Equals(UiConstants.CHAINE_BALISE_ERREUR_MISE_JOUR_VALVAR_1)
                                 || dt.Rows[i][UiConstants.COL_DTI_CONTROLE_2].Equals(UiConstants.CHAINE_BALISE_ERREUR_MISE_JOUR_VALVAR_2))
                             {
                                 dt.Rows[i].Delete();
+                                i--;
                             }
                         }
                         catch (Exception e) { }
