@@ -118,8 +118,8 @@ namespace Paie.importExport.view
             modele.FlagB = chkOption04.Checked;
             modele.FlagC = chkOption03.Checked;
             modele.FlagD = chkOption08.Checked;
-            modele.FlagE = chkOption08.Checked;
-            modele.FlagF = chkOption08.Checked;
+            modele.FlagE = chkOption09.Checked;
+            modele.FlagF = chkOption19.Checked;
             modele.FlagG = chkOption12.Checked;
             modele.FlagH = chkOption11.Checked;
             modele.FlagI = chkOption10.Checked;
