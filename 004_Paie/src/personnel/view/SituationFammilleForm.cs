@@ -72,6 +72,7 @@ namespace Paie.personnel.view
 			try
 			{
 				this.Validate();
+				bindingSource.EndEdit();
 			}
 			catch (System.Exception)
 			{
@@ -99,6 +100,7 @@ namespace Paie.personnel.view
 			catch (System.Exception e)
 			{
 				SYS_LOG_Modele.tracerException(e);
+				MessageBox.Show(this, e.Message);
 			}
 		}
 		
