@@ -50,9 +50,9 @@ namespace Paie.prints.PDF
 				text = UiConstants.u61;
 				directContent.ShowTextAligned(2, text, UiConstants.v61, UiConstants.w61, UiConstants.x61);
 				directContent.EndText();
-				// The imported page is added after the text, so it is painted on top of it.
+				// The imported page is added to the layer under the text, so the text stays on top of it.
 				PdfImportedPage importedPage = writer.GetImportedPage(reader, 1);
-				directContent.AddTemplate(importedPage, UiConstants.y61, UiConstants.z61);
+				writer.DirectContentUnder.AddTemplate(importedPage, UiConstants.y61, UiConstants.z61);
 				document.Close();
 				fileStream.Close();
 				writer.Close();
