@@ -59,6 +59,8 @@ namespace Paie.societe.view {
             l.startProcess();
             l.Close();
             try {
+                dataGridView1.EndEdit();
+                bindingSource1.EndEdit();
                 affilCNSSDAO.updateDataSet(affilDataSet, changes);
                 // Rebinding replaces the dataset, so any unsaved edit not yet pushed to the table
                 // is lost at this point.
@@ -69,7 +71,10 @@ namespace Paie.societe.view {
                 // Resets the label so the next save is not reported as a deletion unless delete is
                 // pressed again.
                 changes = UiConstants.IM1;
-            } catch (System.Exception f) { Paie.Outils.SYS_LOG_Modele.tracerException(f); }
+            } catch (System.Exception f) {
+                Paie.Outils.SYS_LOG_Modele.tracerException(f);
+                MessageBox.Show(this, f.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e) {
