@@ -96,6 +96,7 @@ namespace Paie.societe.view
             {
                 // valider la grille pour terminer l'opération commencée par l'utilisateur.
                 this.Validate();
+                anciennteBindingSource.EndEdit();
             }
             catch (Exception ex) { }
 
