@@ -159,7 +159,7 @@ namespace Paie.sytatix
             // comboBoxRubriqueDesignation
             // 
             this.comboBoxRubriqueDesignation.FormattingEnabled = true;
-            this.comboBoxRubriqueDesignation.Location = new System.Drawing.Point(6, 19);
+            this.comboBoxRubriqueDesignation.Location = new System.Drawing.Point(93, 19);
             this.comboBoxRubriqueDesignation.Name = "comboBoxRubriqueDesignation";
             this.comboBoxRubriqueDesignation.Size = new System.Drawing.Size(311, 21);
             this.comboBoxRubriqueDesignation.TabIndex = 7;
