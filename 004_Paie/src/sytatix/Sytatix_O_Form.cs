@@ -205,6 +205,7 @@ namespace Paie.sytatix
                     }
                 }
             }
+            salaireNet = 0;
             try
             {
                 salaireNet = Fonctions_Numeriques.str_to_double(txt_salaireNet.Text.Trim() + "");
@@ -231,8 +232,7 @@ namespace Paie.sytatix
             {
                 verifyChamps = "Vous devez choisire une rubrique SVP.";
             }
-            // An empty or unparsable amount leaves salaireNet at its previous value, which is 0 on
-            // first use and is then rejected here.
+            // An empty or unparsable amount leaves salaireNet at 0, which is then rejected here.
             if (Fonctions_String.getString_toCompare(verifyChamps).Equals("") && this.salaireNet <= 0.0)
             {
                 verifyChamps = "Le montant net du salaire doit être supérieur 0.";
