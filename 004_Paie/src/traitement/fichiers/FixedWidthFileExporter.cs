@@ -247,26 +247,19 @@ namespace Paie.traitement.fichiers
             {
                 MessageBox.Show(ex.Message);
             }
-            try
+            // The update with the sequence runs only after the file is written; if writing
+            // throws, nothing is recorded.
+            File.WriteAllLines(filePath, lines);
+            dataAccess.ExecutePayrollUpdate(selection, sequence);
+            string[] messageParts = new string[]
             {
-                // The update with the sequence runs only after the file is written; if writing
-                // throws, nothing is recorded.
-                File.WriteAllLines(filePath, lines);
-                dataAccess.ExecutePayrollUpdate(selection, sequence);
-                string[] messageParts = new string[]
-                {
-                    global::UiConstants.Vk5,
-                    fileName,
-                    global::UiConstants.Wk5,
-                    directory,
-                    global::UiConstants.Xk5
-                };
-                Paie.Outils.Fonctions_Dialogues.display_msg_succes(String.Concat(messageParts));
-            }
-            catch (Exception ex)
-            {
-                Paie.Outils.Fonctions_Dialogues.display_fatal_error(ex.Message);
-            }
+                global::UiConstants.Vk5,
+                fileName,
+                global::UiConstants.Wk5,
+                directory,
+                global::UiConstants.Xk5
+            };
+            Paie.Outils.Fonctions_Dialogues.display_msg_succes(String.Concat(messageParts));
         }
         /// <summary>
         /// Trims the value and fits it to the length; alignment 1 pads on the right, 2 on the left,
