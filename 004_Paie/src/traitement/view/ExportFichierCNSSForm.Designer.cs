@@ -124,7 +124,7 @@ namespace Paie.traitement.view
             // 
             // bntChoisir
             // 
-            this.bntChoisir.Location = new System.Drawing.Point(524, 199);
+            this.bntChoisir.Location = new System.Drawing.Point(24, 199);
             this.bntChoisir.Name = "bntChoisir";
             this.bntChoisir.Size = new System.Drawing.Size(145, 23);
             this.bntChoisir.TabIndex = 10;
