@@ -212,7 +212,7 @@ namespace Paie.Outils
 
                 if (primaire != -1)
                     operateurPos = primaire;
-                else if (secondaire != -1)
+                else if (secondaire != -1 && (secondaire < division || division == -1))
                     operateurPos = secondaire;
                 else if (division != -1)
                     operateurPos = division;
@@ -252,31 +252,31 @@ namespace Paie.Outils
                 if (primaire != -1)
                 {
                     pointeurValeur[cpt] = Math.Pow(val2, val4);
-                    text = text.Replace(val1 + ResourceLoader.TextValue030 + val3, ResourceLoader.TextValue031 + cpt.ToString());
+                    text = text.Remove(operateurPos - val1.Length, (val1 + ResourceLoader.TextValue030 + val3).Length).Insert(operateurPos - val1.Length, ResourceLoader.TextValue031 + cpt.ToString());
                     cpt++;
                 }
-                else if (secondaire != -1)
+                else if (secondaire != -1 && (secondaire < division || division == -1))
                 {
                     pointeurValeur[cpt] = val4 * val2;
-                    text = text.Replace(val1 + ResourceLoader.TextValue032 + val3, ResourceLoader.TextValue033 + cpt.ToString());
+                    text = text.Remove(operateurPos - val1.Length, (val1 + ResourceLoader.TextValue032 + val3).Length).Insert(operateurPos - val1.Length, ResourceLoader.TextValue033 + cpt.ToString());
                     cpt++;
                 }
                 else if (division != -1)
                 {
                     pointeurValeur[cpt] = val2 / val4;
-                    text = text.Replace(val1 + ResourceLoader.TextValue034 + val3, ResourceLoader.TextValue035 + cpt.ToString());
+                    text = text.Remove(operateurPos - val1.Length, (val1 + ResourceLoader.TextValue034 + val3).Length).Insert(operateurPos - val1.Length, ResourceLoader.TextValue035 + cpt.ToString());
                     cpt++;
                 }
                 else if (addition != -1 && (addition < soustraction || soustraction == -1))
                 {
                     pointeurValeur[cpt] = val4 + val2;
-                    text = text.Replace(val1 + ResourceLoader.TextValue036 + val3, ResourceLoader.TextValue037 + cpt.ToString());
+                    text = text.Remove(operateurPos - val1.Length, (val1 + ResourceLoader.TextValue036 + val3).Length).Insert(operateurPos - val1.Length, ResourceLoader.TextValue037 + cpt.ToString());
                     cpt++;
                 }
                 else if (soustraction != -1)
                 {
                     pointeurValeur[cpt] = val2 - val4;
-                    text = text.Replace(val1 + ResourceLoader.TextValue038 + val3, ResourceLoader.TextValue039 + cpt.ToString());
+                    text = text.Remove(operateurPos - val1.Length, (val1 + ResourceLoader.TextValue038 + val3).Length).Insert(operateurPos - val1.Length, ResourceLoader.TextValue039 + cpt.ToString());
                     cpt++;
                 }
                     
