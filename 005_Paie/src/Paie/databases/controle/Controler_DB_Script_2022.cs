@@ -13,8 +13,8 @@ namespace Paie.databases.controle
         {
             Fonctions_SQL fSql = new Fonctions_SQL();
 
-            // The first statement's opening comes from ResourceLoader.TextValue1131, while the
-            // second starts directly with fSql.TOP(1).
+            // The opening of each statement comes from ResourceLoader.TextValue1131, followed by
+            // fSql.TOP(1).
             string script_upd =
                 
                  ResourceLoader.TextValue1131 + fSql.TOP(1) + @" C59_TABLECOLUMN
@@ -25,7 +25,7 @@ namespace Paie.databases.controle
                                     AND C59_TABLECOLUMN.COLNAME = '" + "C41_VERSION_BASE_SQL" + @"'" +
                                 fSql.LIMIT(1) + @";
                 
-                 " + fSql.TOP(1) + @" C59_TABLECOLUMN
+                 " + ResourceLoader.TextValue1131 + fSql.TOP(1) + @" C59_TABLECOLUMN
                                     SET 
                                     C59_TABLECOLUMN.VALEUR = '185-02',
                                     C59_TABLECOLUMN.VERSION = '10-01'
