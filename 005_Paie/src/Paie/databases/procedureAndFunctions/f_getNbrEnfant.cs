@@ -19,11 +19,11 @@ namespace Paie.databases.procedureAndFunctions
                 RETURNS varchar(400)
                 BEGIN
                      declare S NVARCHAR(400);
-                     declare C CHAR(1) CHARACTER SET " + PaieDBNames.TB_Brivaria_Default_Characters_Set + @";
+                     declare ch CHAR(1) CHARACTER SET " + PaieDBNames.TB_Brivaria_Default_Characters_Set + @";
                      declare MAX INT(11);
-                     declare I INT(11);
+                     declare I INT(11) DEFAULT 0;
                      declare R INT(11);
-                     declare f_chaine varchar(400);
+                     declare f_chaine varchar(400) DEFAULT '';
                                                
                      
                      IF INSTR(p_chaine, 'â') <> 0 THEN SET p_chaine = REPLACE(p_chaine, 'â', 'a') ; END IF;
