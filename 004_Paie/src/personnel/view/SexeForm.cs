@@ -274,6 +274,7 @@ namespace Paie.personnel.view {
                 // Validate commits the cell being edited into the table so it is included in the
                 // update; any error from it is ignored.
                 this.Validate();
+                bindingSource1.EndEdit();
             } catch (Exception) { }
             LoadingForm l = new LoadingForm();
             // The loading window receives the change label before it is shown.

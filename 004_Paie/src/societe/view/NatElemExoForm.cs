@@ -103,6 +103,7 @@ namespace Paie.societe.view
                 // Validate pushes the current cell's edit into the data set before it is written;
                 // without it the last edit would be lost.
                 this.Validate();
+                this.bindingSource.EndEdit();
             }
             catch (Exception)
             {

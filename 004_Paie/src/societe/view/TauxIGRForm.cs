@@ -80,6 +80,7 @@ namespace Paie.societe.view
 				// Validate commits the cell being edited into the DataSet before it is saved; a
 				// validation error is ignored and the save continues.
 				this.Validate();
+				bindingSource1.EndEdit();
             }
             catch (Exception ex)
             {

@@ -89,6 +89,7 @@ namespace Paie.societe.view
             {
                 // valider la grille pour terminer l'opération commencée par l'utilisateur.
                 this.Validate();
+                typeCongeBindingSource.EndEdit();
             }
             catch (Exception ex) { }
             
