@@ -159,9 +159,9 @@ public class NatElemExoTests : IDisposable
         Pick(f, "zt1");
         Click(f, "bindingNavigatorSaveItem");
 
-        // The form logs the failure, shows no box, writes nothing and keeps the typed row.
+        // The form logs the failure, shows it in a box, writes nothing and keeps the typed row.
         Assert.Contains(logged.Lines, l => l.Contains("Data too long for column 'cod'"));
-        Assert.Empty(boxes);
+        Assert.Equal(new[] { f.Text }, boxes);
         Assert.Equal(new[] { "zt1 Prime de panier test" }, Stored());
         Assert.Equal(new[] { "zt1 Prime de panier", "zt-trop-long Prime d'astreinte" }, Listed(f));
 

@@ -129,6 +129,7 @@ namespace Paie.societe.view
             catch (Exception exception)
             {
                 SYS_LOG_Modele.tracerException(exception);
+                MessageBox.Show(this, exception.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -88,7 +88,7 @@ namespace Paie.societe.view
         /// <summary>
         /// Commits the grid edits, shows the progress window, writes the dataset through the DAO
         /// with the current mode, then reloads everything from the database. A failure in any of
-        /// these steps is logged and the screen is left unchanged.
+        /// these steps is logged and shown, and the screen is left unchanged.
         /// </summary>
         private void update()
         {
@@ -128,6 +128,7 @@ namespace Paie.societe.view
             catch (Exception ex)
             {
                 Paie.Outils.SYS_LOG_Modele.tracerException(ex);
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -115,6 +115,7 @@ namespace Paie.societe.view
             catch (Exception ex)
             {
                 Paie.Outils.SYS_LOG_Modele.tracerException(ex);
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
