@@ -149,6 +149,16 @@ public class NatElemExoTests : IDisposable
     }
 
     [Fact]
+    public void ARowSavedWhileStillBeingEditedIsWritten()
+    {
+        Seed("zt1", "Prime de panier");
+        var f = Open();
+        Type(f, Row(f, "zt1"), "lib", "Prime de panier (nuit)");
+        Click(f, "bindingNavigatorSaveItem");
+        Assert.Equal(new[] { "zt1 Prime de panier (nuit) test" }, Stored());
+    }
+
+    [Fact]
     public void ACodeTooLongIsLoggedAndKeptOnScreenUntilCorrected()
     {
         Seed("zt1", "Prime de panier");
