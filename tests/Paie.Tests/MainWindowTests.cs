@@ -63,6 +63,7 @@ public class MainWindowTests
             var buttons = new[] { "B_Continuation", "B_Salarie", "B_BulletinPaie" }.Select(n => (Button)home.Controls.Find(n, true).Single());
             Assert.All(buttons, b => Assert.IsType<Bitmap>(b.BackgroundImage));
             Assert.Equal("Atlas Textile SARL", home.Controls.Find("lblTitleMenu", true).Single().Text);
+            Assert.Equal("fr-FR", Thread.CurrentThread.CurrentCulture.Name);   // for every screen opened from here
         }
         Thread.CurrentThread.CurrentCulture = culture;
     }
