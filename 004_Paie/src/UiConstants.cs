@@ -507,7 +507,7 @@ internal static class UiConstants
     public static readonly string StampSocieteColumn;
     public static readonly string StampUpdateTableName;
     public static readonly string StampUpdateSql;
-    // 004_Paie/src/importExport/modele/DynamicCallSites.2.cs
+    // 004_Paie/src/importExport/modele/ExcelPersonnelImporter.Import.cs
     public static readonly string LX4;
     public static readonly int MX4;
     public static readonly string NX4;
@@ -592,7 +592,7 @@ internal static class UiConstants
     public static readonly long mtq;
     public static readonly char mtr;
     public static readonly char mts;
-    // 004_Paie/src/importExport/modele/DynamicCallSites.3.cs
+    // 004_Paie/src/importExport/modele/ExcelPersonnelImporter.Excel.cs
     public static readonly string r05;
     public static readonly string s05;
     public static readonly string VZ4;
@@ -615,7 +615,7 @@ internal static class UiConstants
     public static readonly string e05;
     public static readonly string h05;
     public static readonly string q05;
-    // 004_Paie/src/importExport/modele/DynamicCallSites.cs
+    // 004_Paie/src/importExport/modele/ExcelPersonnelImporter.cs
     public static readonly int YM4;
     public static readonly string ZM4;
     public static readonly string mou;

@@ -109,7 +109,7 @@ namespace Paie.importExport.view
         }
         private void GenererFichierModele()
         {
-            Paie.importExport.modele.DynamicCallSites modele = new Paie.importExport.modele.DynamicCallSites();
+            Paie.importExport.modele.ExcelPersonnelImporter modele = new Paie.importExport.modele.ExcelPersonnelImporter();
             modele.IsWorkbookOpen = chkOption18.Checked;
             modele.IsSheetReady = chkOption01.Checked;
             modele.IsCellFilled = chkOption06.Checked;

@@ -3,7 +3,7 @@ using Microsoft.Office.Interop.Excel;
 
 namespace Paie.importExport.modele
 {
-    internal partial class DynamicCallSites
+    internal partial class ExcelPersonnelImporter
     {
         private Paie.importExport.dao.ImportExportDao importDao = new Paie.importExport.dao.ImportExportDao();
         private Paie.personnel.dao.PersonnelDao2 personnelDao = new Paie.personnel.dao.PersonnelDao2();
@@ -153,13 +153,13 @@ namespace Paie.importExport.modele
         /// <summary>Reads the personnel sheet; its layout is not part of the sources, so it refuses.</summary>
         internal System.Data.DataTable ReadSheet(string path)
         {
-            throw new System.NotSupportedException("DynamicCallSites.ReadSheet");
+            throw new System.NotSupportedException("ExcelPersonnelImporter.ReadSheet");
         }
 
         /// <summary>Writes the personnel import template; its layout is not part of the sources, so it refuses.</summary>
         internal void gkk()
         {
-            throw new System.NotSupportedException("DynamicCallSites.gkk");
+            throw new System.NotSupportedException("ExcelPersonnelImporter.gkk");
         }
     }
 }

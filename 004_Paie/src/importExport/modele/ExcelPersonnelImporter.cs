@@ -5,7 +5,7 @@ using Paie.importExport.view;
 
 namespace Paie.importExport.modele
 {
-	internal partial class DynamicCallSites
+	internal partial class ExcelPersonnelImporter
 	{
 		internal const string ExcelProgId = "Excel.Application";
 

@@ -11,7 +11,7 @@ using Paie.personnel.dao;
 
 namespace Paie.importExport.modele
 {
-    partial class DynamicCallSites : Object
+    partial class ExcelPersonnelImporter : Object
     {
 
         /// <summary>

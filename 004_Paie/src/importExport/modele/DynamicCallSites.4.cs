@@ -1,6 +1,0 @@
-namespace Paie.importExport.modele
-{
-    internal partial class DynamicCallSites
-    {
-    }
-}
