@@ -157,9 +157,9 @@ namespace Paie.importExport.modele
         }
 
         /// <summary>Writes the personnel import template; its layout is not part of the sources, so it refuses.</summary>
-        internal void gkk()
+        internal void WriteTemplate()
         {
-            throw new System.NotSupportedException("ExcelPersonnelImporter.gkk");
+            throw new System.NotSupportedException("ExcelPersonnelImporter.WriteTemplate");
         }
     }
 }

@@ -34,8 +34,8 @@ namespace Paie.importExport.modele
 						// The text goes through a static field, so only the latest posted text is
 						// shown.
 						StartupSettings.connectionLabel = ab;
-						// BeginInvoke runs miv on the form's UI thread.
-						this.ImportForm.BeginInvoke(this.ImportForm.miv);
+						// BeginInvoke runs ShowStatus on the form's UI thread.
+						this.ImportForm.BeginInvoke(this.ImportForm.ShowStatus);
 						// Blocks until the form signals JobDone, so the next status is not posted
 						// before this one is shown; if the form never signals, the import worker
 						// waits forever.

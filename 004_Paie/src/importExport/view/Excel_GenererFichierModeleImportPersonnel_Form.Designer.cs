@@ -133,7 +133,7 @@ namespace Paie.importExport.view
             modele.FlagQ = chkOption20.Checked;
             modele.IsRowSkipped = chkOption21.Checked;
 
-            modele.gkk();
+            modele.WriteTemplate();
         }
         private void btnFermer_Click(object sender, System.EventArgs e)
         {

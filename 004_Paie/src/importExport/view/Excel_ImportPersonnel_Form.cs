@@ -12,6 +12,6 @@ namespace Paie.importExport.view
     {
         public static WaitHandle JobDone = new ManualResetEvent(false);
 
-        public Delegate miv;
+        public Delegate ShowStatus;
     }
 }
