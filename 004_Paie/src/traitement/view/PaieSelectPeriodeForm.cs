@@ -24,7 +24,7 @@ namespace Paie.traitement.view
         {
             try
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("zh-CN");
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("fr-FR");
             }
             catch (Exception ex)
             {
