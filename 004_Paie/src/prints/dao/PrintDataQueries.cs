@@ -104,7 +104,7 @@ namespace Paie.prints.dao
             int index = 1;
             // Parameters are keyed from 1 upward; the counter is incremented for any further
             // parameters.
-            parameters.Add(index++, new Paie.databases.DBParametre(global::UiConstants.me5, ((object)(PaieCoreGlobal.ident_Societe))));
+            parameters.Add(index++, new Paie.databases.DBParametre(global::UiConstants.me5, PaieCoreGlobal.ident_Societe));
             System.Data.DataTable result = db.getResults(query, tableName, parameters);
             return result;
         }
@@ -115,7 +115,7 @@ namespace Paie.prints.dao
             string tableName = global::UiConstants.pe5;
             System.Collections.Generic.Dictionary<int, Paie.databases.DBParametre> parameters = new System.Collections.Generic.Dictionary<int, Paie.databases.DBParametre>();
             int index = 1;
-            parameters.Add(index++, new Paie.databases.DBParametre(global::UiConstants.qe5, ((object)(PaieCoreGlobal.ident_Societe))));
+            parameters.Add(index++, new Paie.databases.DBParametre(global::UiConstants.qe5, PaieCoreGlobal.ident_Societe));
             System.Data.DataTable result = db.getResults(query, tableName, parameters);
             return result;
         }

@@ -140,14 +140,14 @@ namespace Paie.traitement.fichiers
                 }
                 // The total is padded and, when too long, cut to its first 6 characters, so a
                 // large total loses its trailing digits rather than its leading ones.
-                string totalText = string.Concat((object)total).PadLeft((int)global::UiConstants.Ak5, (char)global::UiConstants.Bk5);
+                string totalText = string.Concat(total).PadLeft((int)global::UiConstants.Ak5, (char)global::UiConstants.Bk5);
                 if (totalText.Length > global::UiConstants.Ck5)
                 {
                     totalText = totalText.Substring(0, 6);
                 }
                 // Record count as 6 characters: 42 becomes "000042" when the padding character is
                 // '0'; counts over 999999 keep only the first six digits.
-                string countText = string.Concat((object)recordCount).PadLeft(6, (char)global::UiConstants.Dk5);
+                string countText = string.Concat(recordCount).PadLeft(6, (char)global::UiConstants.Dk5);
                 if (countText.Length > 6)
                 {
                     countText = countText.Substring(0, 6);
@@ -164,7 +164,7 @@ namespace Paie.traitement.fichiers
                 {
                     // Sequence as four characters, for example 5 becomes "0005"; the suggested
                     // file name uses it.
-                    string sequenceText = string.Concat((object)sequence).Trim().PadLeft(4, (char)global::UiConstants.Jk5);
+                    string sequenceText = string.Concat(sequence).Trim().PadLeft(4, (char)global::UiConstants.Jk5);
                     if (sequenceText.Length > 4)
                     {
                         sequenceText = sequenceText.Substring(0, 4);
