@@ -58,9 +58,10 @@ namespace CIMR_EDI_Générateur
                     catch { }
                     // Index 13 is Date_sortie, because index 0 is the item text. An empty exit
                     // date gives record type 2, and the date is set to eight zeros so the
-                    // Date_sortie field written further down is filled. This check must stay ahead
-                    // of that field.
-                    if (listView1.Items[i].SubItems[13].Text == "" || listView1.Items[i].SubItems[13].Text == null)
+                    // Date_sortie field written further down is filled; those zeros, left by an
+                    // earlier generation, still count as empty. This check must stay ahead of
+                    // that field.
+                    if (listView1.Items[i].SubItems[13].Text == "" || listView1.Items[i].SubItems[13].Text == null || listView1.Items[i].SubItems[13].Text == "00000000")
                     {
                         ChaineCIMR += '2';
                         listView1.Items[i].SubItems[13].Text = "00000000";
@@ -105,7 +106,8 @@ namespace CIMR_EDI_Générateur
                             }
                             break;
                         default:
-                            
+                            // An empty or unknown sex keeps its one-character field as a space.
+                            ChaineCIMR += ' ';
                             break;
 
                     }

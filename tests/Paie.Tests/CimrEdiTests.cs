@@ -116,6 +116,7 @@ public class CimrEdiTests : IDisposable
             "3250,5", "31122022", "AB123", "", "00212611223344", ""));
         f.NAdherent = 4321;
         string path = Path.Combine(Path.GetTempPath(), "cimr-" + Guid.NewGuid() + ".txt");
+        string path2 = Path.ChangeExtension(path, ".2.txt");
 
         try
         {
@@ -138,8 +139,14 @@ public class CimrEdiTests : IDisposable
             string saved = new UTF8Encoding(false, true).GetString(bytes);
             // Nothing of the rejected row; the row after it is still written.
             Assert.Equal(first + second + left, saved);
+
+            // Generated again: the exit dates left empty still give type 2, and an emptied sex
+            // keeps its one-character field as a space.
+            f.listView1.Items[1].SubItems["Sexe"].Text = "";
+            Click(f, "button1", path2, out proposed);
+            Assert.Equal(first + second.Substring(0, 78) + " " + second.Substring(79) + left, File.ReadAllText(path2));
         }
-        finally { File.Delete(path); }
+        finally { File.Delete(path); File.Delete(path2); }
     }
 
     [Fact]
