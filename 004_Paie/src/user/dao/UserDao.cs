@@ -9,7 +9,7 @@ namespace Paie.user.dao
     /// </summary>
     public class UserDao
     {
-        public DataSet getTLogin_by_identSocAndIdent(string login, string motDePasse)
+        public DataSet getTLogin_by_identSocAndIdent(int identSociete, string login, string motDePasse)
         {
             throw new NotSupportedException("UserDao.getTLogin_by_identSocAndIdent");
         }

@@ -433,11 +433,6 @@ namespace Paie.user.view
 
             if (selectedRow != null && !identSociete_Comb.Text.Trim().Equals((string)(UiConstants.k26)))
             {
-                // Both fields are trimmed, so leading or trailing spaces in the password are
-                // ignored. Rows are looked up by user name and password. The company comes from
-                // the selected combo row.
-                dataTable3 = userDao.getTLogin_by_identSocAndIdent(nomUser_TB.Text.Trim(), motDePasse_TB.Text.Trim()).Tables[0];
-
                 try
                 {
                     // On a parse failure, ident_Societe keeps its previous value, and that value
@@ -450,6 +445,10 @@ namespace Paie.user.view
                 }
 
                 TC.id_societe = PaieCoreGlobal.ident_Societe;
+
+                // Both fields are trimmed, so leading or trailing spaces in the password are
+                // ignored. Rows are looked up by the session's company, user name and password.
+                dataTable3 = userDao.getTLogin_by_identSocAndIdent(PaieCoreGlobal.ident_Societe, nomUser_TB.Text.Trim(), motDePasse_TB.Text.Trim()).Tables[0];
 
                 // Any returned row counts as a successful login. Only row 0 is read for session
                 // and user details.
