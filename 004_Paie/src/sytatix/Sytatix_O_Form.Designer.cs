@@ -72,7 +72,7 @@ namespace Paie.sytatix
             this.dui.Controls.Add(this.label5);
             this.dui.Location = new System.Drawing.Point(13, 319);
             this.dui.Name = "dui";
-            this.dui.Size = new System.Drawing.Size(424, 58);
+            this.dui.Size = new System.Drawing.Size(424, 236);
             this.dui.TabIndex = 8;
             this.dui.TabStop = false;
             this.dui.Text = "Préparation";
